@@ -12,7 +12,8 @@ static void unix_path(const char *win, char *out, size_t size)
     const char *drive = "";
     char *p;
     if ((win[0] == 'c' || win[0] == 'C') && win[1] == ':') {
-        drive = getenv("WINDOWS_C_DRIVE") ? getenv("WINDOWS_C_DRIVE") : "/";
+        drive = getenv("WINDOWS_C_DRIVE");
+        drive = drive ? drive : "/";
         win += 2;
     }
     snprintf(out, size, "%s%s", drive, win);
