@@ -10,13 +10,17 @@ export http_proxy="http://127.0.0.1:$RECOGNIZER_PORT"
 # The program records into the Templates folder, which Windows always has and Mono puts here.
 mkdir -p "$HOME/Templates"
 
+recognizer_listening() {
+    (exec 3<>"/dev/tcp/127.0.0.1/$RECOGNIZER_PORT") 2>/dev/null
+}
+
 # Starts the recognizer stand-in unless it is already listening.
 start_recognizer() {
-    (exec 3<>"/dev/tcp/127.0.0.1/$RECOGNIZER_PORT") 2>/dev/null && return
+    recognizer_listening && return
     python3 "$STUBS/recognizer.py" > "$STUBS/lib/recognizer.log" 2>&1 &
     RECOGNIZER_PID=$!
     for _ in $(seq 50); do
-        (exec 3<>"/dev/tcp/127.0.0.1/$RECOGNIZER_PORT") 2>/dev/null && return
+        recognizer_listening && return
         sleep 0.1
     done
 }
