@@ -232,7 +232,7 @@ namespace VoiceSearch
             }
            else if (GooglePreferLanguage == "DE")
             {
-                GoogleHostUrl = "http://www.google.com/search?hl=nl&q=";
+                GoogleHostUrl = "http://www.google.com/search?hl=de&q=";
             }
            else if (GooglePreferLanguage == "NO")
             {
@@ -279,11 +279,13 @@ namespace VoiceSearch
         }
 
         /// <summary>
-        /// Puts the endpoint volume back to the percentage saved in the constructor.
+        /// Puts the mic boost and the endpoint volume back to the levels saved in the constructor.
         /// </summary>
         void Application_ApplicationExit(object sender, EventArgs e)
         {
             MicDevice.AudioEndpointVolume.MasterVolumeLevelScalar = OriginalMICvolume / 100f;//recovoer original volume
+            SetMicBoost(m_pNativeObject, OriMICBoostFlevel);
+            DisposeInstance(m_pNativeObject);
 
         }
 
@@ -319,12 +321,11 @@ namespace VoiceSearch
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
 
-                // The offset is the negative of the grab point, widened by the frame border and
-                // caption height; MouseMove adds it to the screen cursor. Grabbing at (10,5) with
-                // a 4x4 border and a 23-pixel caption gives (-14,-32). A cursor at (500,300) then
-                // puts the form at (486,268).
-                int x_pos = -e.X - SystemInformation.FrameBorderSize.Width;
-                int y_pos = -e.Y - SystemInformation.CaptionHeight - SystemInformation.FrameBorderSize.Height;
+                // The offset is the negative of the grab point, as the form has no border or
+                // caption; MouseMove adds it to the screen cursor. Grabbing at (10,5) gives
+                // (-10,-5). A cursor at (500,300) then puts the form at (490,295).
+                int x_pos = -e.X;
+                int y_pos = -e.Y;
                 mouseOffset = new Point(x_pos, y_pos);
                 this.isMouseDown = true;
             }
@@ -353,8 +354,8 @@ namespace VoiceSearch
             ResearchItemPanel.Visible = false;
             SearchItem.Items.Clear();
             
-            // RecBtn, MiniRECBtn and a click on GBTlogoPanel all start this same sequence on the
-            // shared recsound alias, which only RecTimer_Tick closes.
+            // RecBtn and MiniRECBtn both start this same sequence on the shared recsound alias,
+            // which only RecTimer_Tick closes.
             mciSendString("open new Type waveaudio Alias recsound", "", 0, 0);
             // At 44100 samples a second, 2 channels and 2 bytes per sample, PCM runs 176,400 bytes
             // a second. RecTimer's 3.5 s window is therefore about 617,400 bytes of audio.
@@ -389,13 +390,10 @@ namespace VoiceSearch
             proInfo.FileName = "flac.exe";
             proInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             proInfo.Arguments = " -f \"" + filepath + "\"";
-            // Process.Start does not wait for the encoder. The 500 ms sleep below, on the UI
-            // thread, is the only ordering between flac.exe writing record.flac and
-            // GoogleVoiceIdentify reading it. -f lets flac.exe overwrite the record.flac left by
+            // The UI thread waits for the encoder, so record.flac is complete before
+            // GoogleVoiceIdentify reads it. -f lets flac.exe overwrite the record.flac left by
             // the previous run.
-            Process.Start(proInfo);
-            
-            System.Threading.Thread.Sleep(500);//延遲500ms為了FLAC檔寫入硬碟
+            Process.Start(proInfo).WaitForExit();
 
             label1.Text = "Thinking...";
 
@@ -492,7 +490,7 @@ namespace VoiceSearch
             GooglewebRequest.ProtocolVersion = System.Net.HttpVersion.Version11;
             GooglewebRequest.Method = "POST";
 
-            GooglewebRequest.ContentType = "audio/x-flac; rate=42000";
+            GooglewebRequest.ContentType = "audio/x-flac; rate=44100";
 
             System.IO.FileStream fs = new System.IO.FileStream(audiofile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
             Byte[] b = new Byte[fs.Length];
@@ -554,6 +552,7 @@ namespace VoiceSearch
             }
             catch (WebException)
             {
+                fs.Close();
                 // The smaller 18-point font makes the longer message fit. MsgKillTimer_Tick puts
                 // back the 24-point font.
                 label1.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -700,7 +699,7 @@ namespace VoiceSearch
             }
             else if (GooglePreferLanguage == "DE")
             {
-                GoogleHostUrl = "http://www.google.com/search?hl=nl&q=";
+                GoogleHostUrl = "http://www.google.com/search?hl=de&q=";
             }
             else if (GooglePreferLanguage == "NO")
             {
@@ -778,7 +777,7 @@ namespace VoiceSearch
             }
             else if (GooglePreferLanguage == "DE")
             {
-                GoogleHostUrl = "http://maps.google.com/maps?hl=nl&q=";
+                GoogleHostUrl = "http://maps.google.com/maps?hl=de&q=";
             }
             else if (GooglePreferLanguage == "NO")
             {
@@ -852,7 +851,7 @@ namespace VoiceSearch
             }
             else if (GooglePreferLanguage == "DE")
             {
-                GoogleHostUrl = "http://www.google.com/search?hl=nl&tbm=vid&q=";
+                GoogleHostUrl = "http://www.google.com/search?hl=de&tbm=vid&q=";
             }
             else if (GooglePreferLanguage == "NO")
             {
@@ -1053,7 +1052,6 @@ namespace VoiceSearch
             this.GBTlogoPanel.Name = "GBTlogoPanel";
             this.GBTlogoPanel.Size = new System.Drawing.Size(260, 45);
             this.GBTlogoPanel.TabIndex = 9;
-            this.GBTlogoPanel.Click += new System.EventHandler(this.RecBtn_Click);
             this.GBTlogoPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.VoiceSearch_MouseDown);
             this.GBTlogoPanel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.VoiceSearch_MouseMove);
             this.GBTlogoPanel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.VoiceSearch_MouseUp);

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Web.Script.Serialization;
@@ -51,11 +52,11 @@ namespace VoiceSearch.Tests
         {
             Assert.AreEqual("EN", form.GooglePreferLanguage);
             Assert.AreEqual("http://www.google.com/search?hl=EN-US&q=", Get<string>(form, "GoogleHostUrl"));
-            File.WriteAllText(Path.Combine(folder, "OEMLOGO", "settings.ini"), "[VOICESEARCH]\nLANGUAGE=NL\n");
+            File.WriteAllText(Path.Combine(folder, "OEMLOGO", "settings.ini"), "[VOICESEARCH]\nLANGUAGE=DE\n");
             using (VoiceSearch oem = new VoiceSearch())
             {
-                Assert.AreEqual("NL", oem.GooglePreferLanguage);
-                Assert.AreEqual("http://www.google.nl/search?hl=nl&q=", Get<string>(oem, "GoogleHostUrl"));
+                Assert.AreEqual("DE", oem.GooglePreferLanguage);
+                Assert.AreEqual("http://www.google.com/search?hl=de&q=", Get<string>(oem, "GoogleHostUrl"));
             }
             File.Delete(Path.Combine(folder, "OEMLOGO", "settings.ini"));
             File.Delete(Path.Combine(folder, "settings.ini"));
@@ -66,11 +67,15 @@ namespace VoiceSearch.Tests
             }
         }
 
-        [TestCase("WebBtn", "http://www.google.com/search?hl=EN-US&q=")]
-        [TestCase("MapBtn", "http://maps.google.com/maps?hl=EN-US&q=")]
-        [TestCase("VideoBtn", "http://www.google.com/search?hl=en-US&tbm=vid&q=")]
-        public void SearchKindSetsTheUrlAndShowsSetupComplete(string button, string url)
+        [TestCase("EN", "WebBtn", "http://www.google.com/search?hl=EN-US&q=")]
+        [TestCase("EN", "MapBtn", "http://maps.google.com/maps?hl=EN-US&q=")]
+        [TestCase("EN", "VideoBtn", "http://www.google.com/search?hl=en-US&tbm=vid&q=")]
+        [TestCase("DE", "WebBtn", "http://www.google.com/search?hl=de&q=")]
+        [TestCase("DE", "MapBtn", "http://maps.google.com/maps?hl=de&q=")]
+        [TestCase("DE", "VideoBtn", "http://www.google.com/search?hl=de&tbm=vid&q=")]
+        public void SearchKindSetsTheUrlAndShowsSetupComplete(string language, string button, string url)
         {
+            form.GooglePreferLanguage = language;
             Call(button + "_Click", EventArgs.Empty);
             Assert.AreEqual(url, Get<string>(form, "GoogleHostUrl"));
             foreach (string name in new[] { "WebBtn", "MapBtn", "VideoBtn" })
@@ -87,16 +92,20 @@ namespace VoiceSearch.Tests
         }
 
         [Test]
-        public void ExitRestoresTheSavedCaptureVolume()
+        public void ExitRestoresTheSavedCaptureVolumeAndBoost()
         {
             CoreAudioApi.AudioEndpointVolume volume = new CoreAudioApi.MMDeviceEnumerator()
                 .GetDefaultAudioEndpoint(CoreAudioApi.EDataFlow.eCapture, CoreAudioApi.ERole.eMultimedia).AudioEndpointVolume;
             volume.MasterVolumeLevelScalar = 0.3f;
+            IntPtr mic = CreateInstance();
+            SetMicBoost(mic, 3.0f);
             form.Dispose();
             form = new VoiceSearch();
             Assert.AreEqual(1.0f, volume.MasterVolumeLevelScalar);
+            Assert.AreEqual(10.0f, Boost(mic));
             Call("Application_ApplicationExit", EventArgs.Empty);
             Assert.AreEqual(0.3f, volume.MasterVolumeLevelScalar, 0.0001);
+            Assert.AreEqual(3.0f, Boost(mic));
         }
 
         [Test]
@@ -105,9 +114,12 @@ namespace VoiceSearch.Tests
             Call("VoiceSearch_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
             Call("VoiceSearch_MouseMove", new MouseEventArgs(MouseButtons.Left, 0, 11, 6, 0));
             Point expected = Control.MousePosition;
-            expected.Offset(-10 - SystemInformation.FrameBorderSize.Width,
-                -5 - SystemInformation.CaptionHeight - SystemInformation.FrameBorderSize.Height);
+            expected.Offset(-10, -5);
             Assert.AreEqual(expected, form.Location);
+            // A drag on the title strip ends with a click on it, which starts no recording.
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Get<Panel>(form, "GBTlogoPanel"), new object[] { EventArgs.Empty });
+            Assert.IsFalse(Get<System.Windows.Forms.Timer>(form, "RecTimer").Enabled);
             Call("VoiceSearch_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 11, 6, 0));
             form.Location = new Point(20, 30);
             Call("VoiceSearch_MouseMove", new MouseEventArgs(MouseButtons.None, 0, 40, 40, 0));
@@ -129,9 +141,20 @@ namespace VoiceSearch.Tests
         }
 
         [Test]
-        public void RecordingListsTheRecognizedPhrases()
+        public void RecordingListsTheRecognizedPhrasesOnceASlowEncoderEnds()
         {
-            Record(Speak("new york city"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(folder, "flac.exe"), "#!/bin/sh\nsleep 1\nPATH=${PATH#*:} exec flac.exe \"$@\"\n");
+            Run("chmod", "+x \"" + Path.Combine(folder, "flac.exe") + "\"");
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            try
+            {
+                Record(Speak("new york city"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
             Assert.That(form.SearchItem.Items.Count, Is.InRange(1, 6));
             Assert.AreEqual(Recognize(), form.SearchItem.Items.Cast<string>());
             Assert.IsTrue(Get<Panel>(form, "ResearchItemPanel").Visible);
@@ -234,6 +257,22 @@ namespace VoiceSearch.Tests
         private void Call(string method, EventArgs e)
         {
             typeof(VoiceSearch).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e });
+        }
+
+        [DllImport("MicLibX64.dll")]
+        private static extern IntPtr CreateInstance();
+
+        [DllImport("MicLibX64.dll")]
+        private static extern void GetMicBoost(IntPtr mic, ref float level);
+
+        [DllImport("MicLibX64.dll")]
+        private static extern void SetMicBoost(IntPtr mic, float level);
+
+        private static float Boost(IntPtr mic)
+        {
+            float level = 0;
+            GetMicBoost(mic, ref level);
+            return level;
         }
 
         private static T Get<T>(VoiceSearch target, string field)

@@ -1,25 +1,28 @@
 /* Stand-in for MicLibX64.dll, the native helper that reads and sets the microphone boost. There is
-   no audio device here: an instance keeps its boost level in memory, starting at 0, and prints each
-   change on stderr. */
+   no audio device here: the boost level is kept in memory for the whole process, starting at 0, and
+   each change is printed on stderr. An instance is only a handle to it. */
 #include <stdio.h>
 #include <stdlib.h>
 
-typedef struct {
-    float level;
-} MicInstance;
+static float boost_level;
 
 void *CreateInstance(void)
 {
-    return calloc(1, sizeof(MicInstance));
+    return malloc(1);
 }
 
-void GetMicBoost(MicInstance *mic, float *level)
+void DisposeInstance(void *mic)
 {
-    *level = mic->level;
+    free(mic);
 }
 
-void SetMicBoost(MicInstance *mic, float level)
+void GetMicBoost(void *mic, float *level)
 {
-    mic->level = level;
+    *level = boost_level;
+}
+
+void SetMicBoost(void *mic, float level)
+{
+    boost_level = level;
     fprintf(stderr, "MicLibX64: mic boost set to %g\n", level);
 }
