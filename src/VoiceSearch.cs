@@ -512,6 +512,7 @@ namespace VoiceSearch
 
                 StreamReader sr = new StreamReader(webResponse.GetResponseStream());
                 string strResponse = sr.ReadToEnd();
+                webResponse.Close();
 
 
 

@@ -143,22 +143,23 @@ namespace VoiceSearch.Tests
         [Test]
         public void RecordingListsTheRecognizedPhrasesOnceASlowEncoderEnds()
         {
-            string path = Environment.GetEnvironmentVariable("PATH");
-            File.WriteAllText(Path.Combine(folder, "flac.exe"), "#!/bin/sh\nsleep 1\nPATH=${PATH#*:} exec flac.exe \"$@\"\n");
-            Run("chmod", "+x \"" + Path.Combine(folder, "flac.exe") + "\"");
-            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
-            try
-            {
-                Record(Speak("new york city"));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+            // Like Windows, Mono looks in the working folder first, so this slow encoder is used once.
+            string slowEncoder = Path.Combine(folder, "flac.exe");
+            File.WriteAllText(slowEncoder, "#!/bin/sh\nsleep 1\nexec flac.exe \"$@\"\n");
+            Run("chmod", "+x \"" + slowEncoder + "\"");
+            string spoken = Speak("new york city");
+            Record(spoken);
+            File.Delete(slowEncoder);
             Assert.That(form.SearchItem.Items.Count, Is.InRange(1, 6));
             Assert.AreEqual(Recognize(), form.SearchItem.Items.Cast<string>());
             Assert.IsTrue(Get<Panel>(form, "ResearchItemPanel").Visible);
             Assert.IsFalse(Get<Button>(form, "RecBtn").Visible);
+            // Each search releases its connection, so later searches in the same run get answers too.
+            for (int search = 0; search < 20; search++)
+            {
+                Record(spoken);
+                Assert.AreNotEqual(0, form.SearchItem.Items.Count, "search " + search);
+            }
         }
 
         [Test]
