@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Web.Script.Serialization;
@@ -97,8 +96,8 @@ namespace VoiceSearch.Tests
             CoreAudioApi.AudioEndpointVolume volume = new CoreAudioApi.MMDeviceEnumerator()
                 .GetDefaultAudioEndpoint(CoreAudioApi.EDataFlow.eCapture, CoreAudioApi.ERole.eMultimedia).AudioEndpointVolume;
             volume.MasterVolumeLevelScalar = 0.3f;
-            IntPtr mic = CreateInstance();
-            SetMicBoost(mic, 3.0f);
+            IntPtr mic = Get<IntPtr>(form, "m_pNativeObject");
+            MicLib("SetMicBoost", mic, 3.0f);
             form.Dispose();
             form = new VoiceSearch();
             Assert.AreEqual(1.0f, volume.MasterVolumeLevelScalar);
@@ -260,20 +259,16 @@ namespace VoiceSearch.Tests
             typeof(VoiceSearch).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e });
         }
 
-        [DllImport("MicLibX64.dll")]
-        private static extern IntPtr CreateInstance();
-
-        [DllImport("MicLibX64.dll")]
-        private static extern void GetMicBoost(IntPtr mic, ref float level);
-
-        [DllImport("MicLibX64.dll")]
-        private static extern void SetMicBoost(IntPtr mic, float level);
+        /// <summary>Calls the program's own MicLibX64 import; returns the arguments as it left them.</summary>
+        private static object[] MicLib(string method, params object[] arguments)
+        {
+            typeof(VoiceSearch).GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, arguments);
+            return arguments;
+        }
 
         private static float Boost(IntPtr mic)
         {
-            float level = 0;
-            GetMicBoost(mic, ref level);
-            return level;
+            return (float)MicLib("GetMicBoost", mic, 0f)[1];
         }
 
         private static T Get<T>(VoiceSearch target, string field)
