@@ -121,13 +121,10 @@ namespace VoiceSearch
         public String DetectLanguageSettings()
         {
 
-            String resultstr = "";
             string CurrFolder = Directory.GetCurrentDirectory();
             IniFile(CurrFolder + "\\settings.ini");
 
-            resultstr = InIReadValue("VOICESEARCH", "LANGUAGE");
-
-            return resultstr;
+            return InIReadValue("VOICESEARCH", "LANGUAGE");
         }
 
         /// <summary>
@@ -137,13 +134,9 @@ namespace VoiceSearch
         public String DetectOEMLanguageSettings()
         {
 
-            String resultstr = "";
-            string CurrFolder = Directory.GetCurrentDirectory();
             IniFile("c:\\\\OEMLOGO\\settings.ini");
 
-            resultstr = InIReadValue("VOICESEARCH", "LANGUAGE");
-
-            return resultstr;
+            return InIReadValue("VOICESEARCH", "LANGUAGE");
         }
 
 
