@@ -253,7 +253,7 @@ namespace VoiceSearch
             // The boost level before the change goes into OriMICBoostFlevel. The boost is then set
             // to 10.0 through the native instance.
             GetMicBoost(m_pNativeObject, ref OriMICBoostFlevel);
-            SetMicBoost(m_pNativeObject, (float)(10.0));
+            SetMicBoost(m_pNativeObject, 10f);
 
             // This is the default multimedia capture endpoint. The volume changes below and on
             // exit apply to this device only.
@@ -264,7 +264,7 @@ namespace VoiceSearch
             OriginalMICvolume = (int)(MicDevice.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
             // MasterVolumeLevelScalar runs from 0.0 to 1.0, so this sets full volume on the
             // default capture device while the program runs.
-            MicDevice.AudioEndpointVolume.MasterVolumeLevelScalar = (float)1.0;
+            MicDevice.AudioEndpointVolume.MasterVolumeLevelScalar = 1f;
             // Application.Exit from CancelBtn raises this event; Environment.Exit in
             // VoiceSearch_Load does not.
             Application.ApplicationExit += new EventHandler(Application_ApplicationExit);
