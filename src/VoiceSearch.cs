@@ -317,9 +317,7 @@ namespace VoiceSearch
                 // The offset is the negative of the grab point, as the form has no border or
                 // caption; MouseMove adds it to the screen cursor. Grabbing at (10,5) gives
                 // (-10,-5). A cursor at (500,300) then puts the form at (490,295).
-                int x_pos = -e.X;
-                int y_pos = -e.Y;
-                mouseOffset = new Point(x_pos, y_pos);
+                mouseOffset = new Point(-e.X, -e.Y);
                 this.isMouseDown = true;
             }
         }
