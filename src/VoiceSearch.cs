@@ -593,7 +593,7 @@ namespace VoiceSearch
         private void ProgressTimer_Tick(object sender, EventArgs e)
         {
             int a = RecPrograssBar.Value;
-            if (a < 3)
+            if (a < RecPrograssBar.Maximum)
             {
                 RecPrograssBar.Value = a + 1;
             }
