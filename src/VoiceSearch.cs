@@ -94,13 +94,13 @@ namespace VoiceSearch
         static extern IntPtr CreateInstance();
 
         [DllImport("MicLibX64.dll")]
-        static extern void DisposeInstance(IntPtr pShapeInstance);
+        static extern void DisposeInstance(IntPtr pMicInstance);
 
         [DllImport("MicLibX64.dll")]
-        static extern void GetMicBoost(IntPtr pShapeInstance, ref float flevel);
+        static extern void GetMicBoost(IntPtr pMicInstance, ref float flevel);
 
         [DllImport("MicLibX64.dll")]
-        static extern void SetMicBoost(IntPtr pShapeInstance, float flevel);
+        static extern void SetMicBoost(IntPtr pMicInstance, float flevel);
 
         /*******************************************************/
 
